@@ -14,6 +14,13 @@ public class StartAppAdLoad : MonoBehaviour {
 	// Use this for initialization
 	 void Awake () {
 
+         // Back on the Menu scene, the copy kept from before stays and the scene's new one goes.
+         if (controller != null && controller != this)
+         {
+             Destroy(this.gameObject);
+             return;
+         }
+
          controller = this;
 
          GameObject.DontDestroyOnLoad(this.gameObject);

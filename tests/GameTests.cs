@@ -13,6 +13,8 @@ public class GameTests
     public GameTests()
     {
         Console.SetOut(log);
+        // Each test is a fresh start of the game, with no ad object kept from the one before.
+        StartAppAdLoad.controller = null;
         Player.Boot(Game.Levels, Game.Build);
         Player.Frame();
     }
