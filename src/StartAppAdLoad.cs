@@ -15,7 +15,7 @@ public class StartAppAdLoad : MonoBehaviour {
 	 void Awake () {
 
          // Back on the Menu scene, the copy kept from before stays and the scene's new one goes.
-         if (controller != null && controller != this)
+         if (controller != null)
          {
              Destroy(this.gameObject);
              return;
