@@ -92,12 +92,12 @@ public class RaceCarChoose : MonoBehaviour {
     }
 
 
-	private void SetUI(int tt)
+	private void SetUI(int carIndex)
 	{
 
 		for (int i=0;i<Cars.Length;i++) {
 
-			if(i==tt)
+			if(i==carIndex)
 			{
 				Cars[i].SetActive(true);
 				CarImageHandle.GetComponent<SpriteRenderer>().sprite = CarImages[i];

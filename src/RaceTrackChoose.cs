@@ -64,12 +64,12 @@ public class RaceTrackChoose : MonoBehaviour {
 
 	}
 
-	private void SetUI(int tt)
+	private void SetUI(int mapIndex)
 	{
 
 	for (int i=0;i<Maps.Length;i++) {
 
-			if(i==tt)
+			if(i==mapIndex)
 			{
 				Maps[i].SetActive(true);
 			}
@@ -83,25 +83,25 @@ public class RaceTrackChoose : MonoBehaviour {
 
 		// Maps must be ordered City, Forest, Town, Beach to match these texts. For an index above
 		// 3 the labels keep the previous map's values.
-		if (tt == 0) {
+		if (mapIndex == 0) {
 
 			tempt.text = "38C";
 			Diff.text = "Hard";
 			TrackName.text = "City Track";
 
 		}
-		if (tt == 1) {
+		if (mapIndex == 1) {
 			tempt.text = "22C";
 			Diff.text = "Medium";
 			TrackName.text = "Forest Track";
 
 		}
-		if (tt == 2) {
+		if (mapIndex == 2) {
 			tempt.text = "26C";
 			Diff.text = "Easy";
 			TrackName.text = "Town Track";
 		}
-		if (tt == 3) {
+		if (mapIndex == 3) {
 			tempt.text = "34C";
 			Diff.text = "Hard";
 			TrackName.text = "Beach Track";
