@@ -22,12 +22,12 @@ public class AccSteerControl : MonoBehaviour {
         {
             // Green marks the chosen control and white marks the other one.
             AccButton.renderer.material.color = new Color(0.0f, 238.0f / 255.0f, 41.0f / 255.0f);
-            SteerButton.renderer.material.color = new Color(1, 1, 1);
+            SteerButton.renderer.material.color = Color.white;
         }
         else if (ControlName == "Steer")
         {
             SteerButton.renderer.material.color = new Color(0.0f, 238.0f / 255.0f, 41.0f / 255.0f);
-            AccButton.renderer.material.color = new Color(1, 1, 1);
+            AccButton.renderer.material.color = Color.white;
         }
 
 	
@@ -48,7 +48,7 @@ public class AccSteerControl : MonoBehaviour {
         {
 
             this.renderer.material.color = new Color(0.0f, 238.0f / 255.0f, 41.0f / 255.0f);
-            SteerButton.renderer.material.color = new Color(1, 1, 1);
+            SteerButton.renderer.material.color = Color.white;
             PlayerPrefs.SetString("ControlMob", "Acc");
             return;
         }
@@ -56,7 +56,7 @@ public class AccSteerControl : MonoBehaviour {
         {
 
             this.renderer.material.color = new Color(0.0f, 238.0f / 255.0f, 41.0f / 255.0f);
-            AccButton.renderer.material.color = new Color(1, 1, 1);
+            AccButton.renderer.material.color = Color.white;
             PlayerPrefs.SetString("ControlMob", "Steer");
             return;
         }

@@ -121,7 +121,7 @@ public class ButtonScript : MonoBehaviour
 	}
 	void OnMouseUp()
 	{
-		this.renderer.material.color = new Color(255.0f/255.0f,255.0f/255.0f,255.0f/255.0f);
+		this.renderer.material.color = Color.white;
 	}
 
 

@@ -21,6 +21,7 @@ namespace UnityEngine
         }
 
         public static Color black { get { return new Color(0, 0, 0); } }
+        public static Color white { get { return new Color(1, 1, 1); } }
 
         public override string ToString()
         {
@@ -110,7 +111,7 @@ namespace UnityEngine
 
     public class Material
     {
-        public Color color = new Color(1, 1, 1);
+        public Color color = Color.white;
     }
 
     public class Renderer : Component

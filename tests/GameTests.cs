@@ -88,10 +88,10 @@ public class GameTests
     {
         Play("");
         Assert.Equal(new Color(0, 238f / 255f, 41f / 255f), ColorOf("AccControl"));
-        Assert.Equal(new Color(1, 1, 1), ColorOf("SteerControl"));
+        Assert.Equal(Color.white, ColorOf("SteerControl"));
         Play("SteerControl");
         Assert.Equal("Steer", PlayerPrefs.GetString("ControlMob"));
-        Assert.Equal(new Color(1, 1, 1), ColorOf("AccControl"));
+        Assert.Equal(Color.white, ColorOf("AccControl"));
         Assert.Equal(new Color(0, 238f / 255f, 41f / 255f), ColorOf("SteerControl"));
     }
 
